@@ -1140,7 +1140,7 @@ namespace QuanoRio
 		{
 			// The cleanup runs through the finalizer body. SuppressFinalize then keeps the runtime
 			// from running it a second time at collection.
-			Finalize () ;
+			GetType ().GetMethod ("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke (this, null) ;
 			GC.SuppressFinalize (this) ;
 		}
 	}

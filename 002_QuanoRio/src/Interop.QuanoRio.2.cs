@@ -193,6 +193,17 @@ namespace QuanoRio
 		[DispId(37)]
 		public virtual extern void Favorites([In] int x, [In] int y);
 
+		[DispId(38)]
+		public virtual extern string owner
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[param: MarshalAs(UnmanagedType.BStr)]
+			set;
+		}
+
 		/// <summary>
 		/// Unlike Navigate, every argument here is required. Flags is a plain int and only PostData
 		/// goes as a VARIANT by reference.
@@ -242,5 +253,25 @@ namespace QuanoRio
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void SetErrorInfo([In] int errcode, [In] int severity, [In] int buttons, [In][MarshalAs(UnmanagedType.BStr)] string errorString = "");
+
+		public virtual extern event IBrowserEvents_BeforeCanCloseEventHandler BeforeCanClose;
+		public virtual extern event IBrowserEvents_OnFullScreenEventHandler OnFullScreen;
+		public virtual extern event IBrowserEvents_OnToolBarEventHandler OnToolBar;
+		public virtual extern event IBrowserEvents_OnVisibleEventHandler OnVisible;
+		public virtual extern event IBrowserEvents_DocumentCompleteEventHandler DocumentComplete;
+		public virtual extern event IBrowserEvents_NavigateComplete2EventHandler NavigateComplete2;
+		public virtual extern event IBrowserEvents_NewWindow2EventHandler NewWindow2;
+		public virtual extern event IBrowserEvents_FrameNewWindowEventHandler FrameNewWindow;
+		public virtual extern event IBrowserEvents_FrameNavigateCompleteEventHandler FrameNavigateComplete;
+		public virtual extern event IBrowserEvents_FrameBeforeNavigateEventHandler FrameBeforeNavigate;
+		public virtual extern event IBrowserEvents_NewWindowEventHandler NewWindow;
+		public virtual extern event IBrowserEvents_NavigateCompleteEventHandler NavigateComplete;
+		public virtual extern event IBrowserEvents_BeforeNavigateEventHandler BeforeNavigate;
+		public virtual extern event IBrowserEvents_TitleChangeEventHandler TitleChange;
+		public virtual extern event IBrowserEvents_DownloadBeginEventHandler DownloadBegin;
+		public virtual extern event IBrowserEvents_CommandStateChangeEventHandler CommandStateChange;
+		public virtual extern event IBrowserEvents_DownloadCompleteEventHandler DownloadComplete;
+		public virtual extern event IBrowserEvents_ProgressChangeEventHandler ProgressChange;
+		public virtual extern event IBrowserEvents_StatusTextChangeEventHandler StatusTextChange;
 	}
 }

@@ -188,6 +188,17 @@ namespace QuanoRio
 		[DispId(37)]
 		void Favorites([In] int x, [In] int y);
 
+		[DispId(38)]
+		string owner
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[param: MarshalAs(UnmanagedType.BStr)]
+			set;
+		}
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(39)]
 		void DeferredNavigate([MarshalAs(UnmanagedType.BStr)] string Url, int Flags, [MarshalAs(UnmanagedType.BStr)] string TargetNewFrame, [MarshalAs(UnmanagedType.Struct)] ref object PostData, [MarshalAs(UnmanagedType.BStr)] string Headers);
@@ -227,5 +238,31 @@ namespace QuanoRio
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(46)]
 		void NameMainWindow([In][MarshalAs(UnmanagedType.BStr)] string name);
+	}
+
+	/// <summary>
+	/// Coclass interface of the browser component: new Browser() creates BrowserClass.
+	/// </summary>
+	[ComImport]
+	[Guid("45D7A216-3E23-4B95-96F4-B735EE32AB0A")]
+	[CoClass(typeof(BrowserClass))]
+	public interface Browser : IBrowser, IBrowserEvents_Event
+	{
+	}
+
+	/// <summary>
+	/// Error interface of the browser component. Its methods carry no DispId: they are reached by
+	/// this interface's layout.
+	/// </summary>
+	[ComImport]
+	[Guid("BCD9724C-6647-420F-92DB-E5FE7DB25288")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IErrorBRIVIREN
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		void GetErrorInfo(out int errcode, out int severity, out int buttons, [MarshalAs(UnmanagedType.BStr)] out string errorString);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		void SetErrorInfo([In] int errcode, [In] int severity, [In] int buttons, [In][MarshalAs(UnmanagedType.BStr)] string errorString = "");
 	}
 }
