@@ -119,5 +119,26 @@ namespace QuanoRio
 			add { add_StatusTextChange (value) ; }
 			remove { remove_StatusTextChange (value) ; }
 		}
+
+		/// <summary>
+		/// The cleanup that Dispose runs: every helper still advised is unadvised, then the list
+		/// and the connection point are dropped. With no handler added there is nothing to let go
+		/// of.
+		/// </summary>
+		~IBrowserEvents_EventProvider ()
+		{
+			lock (this)
+			{
+				if (m_ConnectionPoint != null)
+				{
+					foreach (IBrowserEvents_SinkHelper helper in m_aEventSinkHelpers)
+					{
+						m_ConnectionPoint.Unadvise (helper.m_dwCookie) ;
+					}
+					m_ConnectionPoint = null ;
+					m_aEventSinkHelpers = null ;
+				}
+			}
+		}
 	}
 }

@@ -199,4 +199,31 @@ namespace QuanoRio
 		event IParserEvents_OnKeywordEventHandler OnKeyword;
 	}
 
+	internal sealed partial class IParserEvents_EventProvider
+	{
+		/// <summary>
+		/// The cleanup that Dispose runs: every sink still advised is unadvised, then the list and
+		/// the connection point are dropped. With no listener added there is nothing to let go of.
+		/// </summary>
+		~IParserEvents_EventProvider()
+		{
+			System.Threading.Monitor.Enter( this );
+			try
+			{
+				if( m_ConnectionPoint != null )
+				{
+					foreach( IParserEvents_SinkHelper sinkHelper in m_aEventSinkHelpers )
+					{
+						m_ConnectionPoint.Unadvise( sinkHelper.m_dwCookie );
+					}
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit( this );
+			}
+		}
+	}
 }
