@@ -1,5 +1,3 @@
-using System;
-
 namespace QuanoRio
 {
 	internal sealed partial class IBrowserEvents_EventProvider
