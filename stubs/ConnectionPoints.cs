@@ -36,11 +36,8 @@ namespace Stubs
         /// </summary>
         public int Advise(object sink, Type events)
         {
-            Guid iid = events.GUID;
-            UCOMIConnectionPoint point;
-            FindConnectionPoint(ref iid, out point);
             int cookie;
-            point.Advise(sink, out cookie);
+            PointOf(events).Advise(sink, out cookie);
             return cookie;
         }
 
@@ -49,10 +46,15 @@ namespace Stubs
         /// </summary>
         public T[] Sinks<T>()
         {
-            Guid iid = typeof(T).GUID;
+            return PointOf(typeof(T)).sinks.Values.Cast<T>().ToArray();
+        }
+
+        private ConnectionPoint PointOf(Type events)
+        {
+            Guid iid = events.GUID;
             UCOMIConnectionPoint point;
             FindConnectionPoint(ref iid, out point);
-            return ((ConnectionPoint)point).sinks.Values.Cast<T>().ToArray();
+            return (ConnectionPoint)point;
         }
     }
 
