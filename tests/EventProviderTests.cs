@@ -25,6 +25,7 @@ public class EventProviderTests
         _IActiveXEvents_fileFoundEventHandler a = first.Add, b = second.Add;
         sbyte unused = 0;
 
+        events.fileFound -= a;
         events.fileFound += a;
         events.fileFound += b;
         events.fileFound += a;

@@ -113,11 +113,11 @@ namespace ActiveXDemoLib
                     // The count is taken before the loop, so a removal ends the loop by break
                     // rather than by re-reading a shrunken list; only the first sink whose
                     // delegate equals the handler is removed per call.
-                    int tmpSinkCount = this.m_aEventSinkHelpers.Count;
+                    int tmpSinkCount = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                     int tmpCookie = 0;
-                    // When nothing is subscribed the list holds zero sinks and remove does
-                    // nothing; a handler that was never added is also ignored.
-                    if ((0 < this.m_aEventSinkHelpers.Count))
+                    // When nothing is subscribed there is no list, or it holds zero sinks, and
+                    // remove does nothing; a handler that was never added is also ignored.
+                    if ((0 < tmpSinkCount))
                     {
                         do
                         {
