@@ -89,6 +89,7 @@ public class EventProviderTests
             Assert.Equal(1, calls.Value);
             e.RemoveEventHandler(events, handler);
             Assert.Empty(browser.Sinks<IBrowserEvents>());
+            e.RemoveEventHandler(events, handler);
             calls.Value = 0;
         }
     }
@@ -101,6 +102,7 @@ public class EventProviderTests
         var keywords = new List<string>();
         IParserEvents_OnKeywordEventHandler handler = keywords.Add;
 
+        events.OnKeyword -= handler;
         events.OnKeyword += handler;
         events.OnKeyword += handler;
         events.OnKeyword -= handler;

@@ -83,7 +83,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -151,7 +151,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -207,7 +207,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -263,7 +263,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -319,7 +319,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -375,7 +375,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -431,7 +431,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -487,7 +487,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -543,7 +543,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -599,7 +599,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -655,7 +655,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -711,7 +711,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -767,7 +767,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -823,7 +823,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -879,7 +879,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -935,7 +935,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -991,7 +991,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -1047,7 +1047,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 
@@ -1103,7 +1103,7 @@ namespace QuanoRio
 			{
 				IBrowserEvents_SinkHelper helper = null;
 
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				for (int i = 0; i < count; i++)
 				{
 

@@ -88,7 +88,7 @@ namespace QuanoRio
 				System.Threading.Monitor.Enter( this );
 				try
 				{
-					var count = m_aEventSinkHelpers.Count;
+					var count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					// The loop stops at the first match, so a delegate added twice needs two
 					// removes, and each remove unadvises one sink in the order they were added.
 					for( var index = 0; index < count; index++ )
