@@ -5,11 +5,11 @@ using System.Runtime.InteropServices;
 namespace QuanoRio
 {
 	/// <summary>
-	/// Interface declaration for the browser component. TypeLibType(4160) combines FDual and
-	/// FDispatchable, so the interface is called both through its vtable and through IDispatch.
+	/// Interface declaration for the browser component. FDual combined with FDispatchable
+	/// means the interface is called both through its vtable and through IDispatch.
 	/// </summary>
 	[ComImport]
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
 	[Guid("45D7A216-3E23-4B95-96F4-B735EE32AB0A")]
 	public interface IBrowser
 	{

@@ -6,12 +6,12 @@ namespace QuanoRio
 {
 	/// <summary>
 	/// COM class for the browser component; creating it with new goes through COM activation of
-	/// this GUID, not a managed constructor. TypeLibType(2) is TypeLibTypeFlags.FCanCreate.
+	/// this GUID, not a managed constructor.
 	/// ClassInterfaceType.None generates no class interface, so callers reach the component only
 	/// through the listed interfaces.
 	/// </summary>
 	[ComImport]
-	[TypeLibType(2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[Guid("89F83FC5-4EAF-4E78-B781-6F8C760E4E07")]
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComSourceInterfaces("QuanoRio.IBrowserEvents\0\0")]

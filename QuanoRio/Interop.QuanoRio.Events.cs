@@ -8,7 +8,7 @@ namespace QuanoRio
 	/// DispIds follow the order in which IBrowserEvents_SinkHelper lists the methods.
 	/// </summary>
 	[ComImport]
-	[TypeLibType(4096)]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable)]
 	[Guid("0B0B214A-2468-4920-A6A4-98145B4F7D57")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IBrowserEvents
@@ -148,7 +148,7 @@ namespace QuanoRio
 	public delegate void IBrowserEvents_StatusTextChangeEventHandler(string text);
 
 	[ComEventInterface(typeof(IBrowserEvents), typeof(IBrowserEvents_EventProvider))]
-	[TypeLibType(16)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public interface IBrowserEvents_Event
 	{
@@ -177,7 +177,7 @@ namespace QuanoRio
 	/// Event interface of the browser component's parser.
 	/// </summary>
 	[ComImport]
-	[TypeLibType(4096)]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable)]
 	[Guid("C0BDC3CC-0069-4C41-9ACE-1DE748620F31")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IParserEvents
@@ -191,7 +191,7 @@ namespace QuanoRio
 	public delegate void IParserEvents_OnKeywordEventHandler(string keyword);
 
 	[ComEventInterface(typeof(IParserEvents), typeof(IParserEvents_EventProvider))]
-	[TypeLibType(16)]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public interface IParserEvents_Event
 	{
