@@ -69,7 +69,7 @@ namespace ActiveXDemoLib
             // built above; the byte array and the Guid on _IActiveXEvents describe the same
             // interface.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            this.m_ConnectionPoint = ((global::System.Runtime.InteropServices.UCOMIConnectionPoint)(tmpConnectionPoint));
+            this.m_ConnectionPoint = tmpConnectionPoint;
             this.m_aEventSinkHelpers = new global::System.Collections.ArrayList();
         }
 

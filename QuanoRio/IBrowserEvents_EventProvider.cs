@@ -33,9 +33,9 @@ namespace QuanoRio
 			// The interface ID of the event interface, given as its 16 raw bytes.
 			Guid g = new Guid (new Byte[] {0x4a, 0x21, 0xb, 0xb, 0x68, 0x24, 0x20, 0x49, 0xa6, 0xa4, 0x98, 0x14, 0x5b, 0x4f, 0x7d, 0x57});
 			// Depending on the container, a missing interface may return an error instead of
-			// throwing. The cast below then receives whatever the out parameter held.
+			// throwing. The field below then receives whatever the out parameter held.
 			m_ConnectionPointContainer.FindConnectionPoint (ref g,  out pCP) ;
-			m_ConnectionPoint = (UCOMIConnectionPoint) pCP ;
+			m_ConnectionPoint = pCP ;
 			m_aEventSinkHelpers = new ArrayList () ;
 		}
 

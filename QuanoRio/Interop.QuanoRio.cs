@@ -40,7 +40,7 @@ namespace QuanoRio
 		private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
 		private void Init()
 		{
-			var connectionPoint = null as System.Runtime.InteropServices.UCOMIConnectionPoint;
+			System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint = null;
 			var eventsId = new System.Guid( new byte[]{0xcc, 0xc3, 0xbd, 0xc0, 0x69, 0x00, 0x41, 0x4c, 0x9a, 0xce, 0x1d, 0xe7, 0x48, 0x62, 0x0f, 0x31} );
 			// The connection point is found by the fixed interface id built just above. Both it
 			// and the list are replaced together, so a remove that follows this add sees a
