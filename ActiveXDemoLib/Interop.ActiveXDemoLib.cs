@@ -114,18 +114,18 @@ namespace ActiveXDemoLib
                     // rather than by re-reading a shrunken list; only the first sink whose
                     // delegate equals the handler is removed per call.
                     int tmpSinkCount = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
-                    int tmpCookie = 0;
+                    int tmpSinkIndex = 0;
                     // When nothing is subscribed there is no list, or it holds zero sinks, and
                     // remove does nothing; a handler that was never added is also ignored.
                     if ((0 < tmpSinkCount))
                     {
                         do
                         {
-                            _IActiveXEvents_SinkHelper tmpSink = ((_IActiveXEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpCookie]));
+                            _IActiveXEvents_SinkHelper tmpSink = ((_IActiveXEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpSinkIndex]));
                             if (((tmpSink.m_fileFoundDelegate != null)
                                         && tmpSink.m_fileFoundDelegate.Equals(value)))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(tmpCookie);
+                                this.m_aEventSinkHelpers.RemoveAt(tmpSinkIndex);
                                 this.m_ConnectionPoint.Unadvise(tmpSink.m_dwCookie);
                                 // The count was read before RemoveAt, so a value of 1 means this
                                 // was the last sink; the connection point and list are then
@@ -138,9 +138,9 @@ namespace ActiveXDemoLib
                                 this.m_aEventSinkHelpers = null;
                                 break;
                             }
-                            tmpCookie = (tmpCookie + 1);
+                            tmpSinkIndex = (tmpSinkIndex + 1);
                         }
-                        while ((tmpCookie < tmpSinkCount));
+                        while ((tmpSinkIndex < tmpSinkCount));
                     }
                 }
                 finally
