@@ -93,7 +93,7 @@ namespace QuanoRio
 					// add_BeforeCanClose for an equal handler. Delegate equality means the same
 					// target and method, so a fresh lambda will not match the one that was added.
 					if (	(null != helper.m_BeforeCanCloseDelegate) &&
-						(helper.m_BeforeCanCloseDelegate.Equals (d) == true))
+						(helper.m_BeforeCanCloseDelegate.Equals (d)))
 					{
 						// The helper is taken out of the list before Unadvise. If Unadvise throws,
 						// the handler is already gone from this side.
@@ -157,7 +157,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_OnFullScreenDelegate) &&
-						(helper.m_OnFullScreenDelegate.Equals (d) == true))
+						(helper.m_OnFullScreenDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -213,7 +213,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_OnToolBarDelegate) &&
-						(helper.m_OnToolBarDelegate.Equals (d) == true))
+						(helper.m_OnToolBarDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -269,7 +269,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_OnVisibleDelegate) &&
-						(helper.m_OnVisibleDelegate.Equals (d) == true))
+						(helper.m_OnVisibleDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -325,7 +325,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_DocumentCompleteDelegate) &&
-						(helper.m_DocumentCompleteDelegate.Equals (d) == true))
+						(helper.m_DocumentCompleteDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -381,7 +381,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_NavigateComplete2Delegate) &&
-						(helper.m_NavigateComplete2Delegate.Equals (d) == true))
+						(helper.m_NavigateComplete2Delegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -437,7 +437,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_NewWindow2Delegate) &&
-						(helper.m_NewWindow2Delegate.Equals (d) == true))
+						(helper.m_NewWindow2Delegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -493,7 +493,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_FrameNewWindowDelegate) &&
-						(helper.m_FrameNewWindowDelegate.Equals (d) == true))
+						(helper.m_FrameNewWindowDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -549,7 +549,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_FrameNavigateCompleteDelegate) &&
-						(helper.m_FrameNavigateCompleteDelegate.Equals (d) == true))
+						(helper.m_FrameNavigateCompleteDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -605,7 +605,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_FrameBeforeNavigateDelegate) &&
-						(helper.m_FrameBeforeNavigateDelegate.Equals (d) == true))
+						(helper.m_FrameBeforeNavigateDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -661,7 +661,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_NewWindowDelegate) &&
-						(helper.m_NewWindowDelegate.Equals (d) == true))
+						(helper.m_NewWindowDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -717,7 +717,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_NavigateCompleteDelegate) &&
-						(helper.m_NavigateCompleteDelegate.Equals (d) == true))
+						(helper.m_NavigateCompleteDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -773,7 +773,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_BeforeNavigateDelegate) &&
-						(helper.m_BeforeNavigateDelegate.Equals (d) == true))
+						(helper.m_BeforeNavigateDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -829,7 +829,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_TitleChangeDelegate) &&
-						(helper.m_TitleChangeDelegate.Equals (d) == true))
+						(helper.m_TitleChangeDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -885,7 +885,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_DownloadBeginDelegate) &&
-						(helper.m_DownloadBeginDelegate.Equals (d) == true))
+						(helper.m_DownloadBeginDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -941,7 +941,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_CommandStateChangeDelegate) &&
-						(helper.m_CommandStateChangeDelegate.Equals (d) == true))
+						(helper.m_CommandStateChangeDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -997,7 +997,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_DownloadCompleteDelegate) &&
-						(helper.m_DownloadCompleteDelegate.Equals (d) == true))
+						(helper.m_DownloadCompleteDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -1053,7 +1053,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_ProgressChangeDelegate) &&
-						(helper.m_ProgressChangeDelegate.Equals (d) == true))
+						(helper.m_ProgressChangeDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
@@ -1109,7 +1109,7 @@ namespace QuanoRio
 
 					helper = (IBrowserEvents_SinkHelper) m_aEventSinkHelpers [i];
 					if (	(null != helper.m_StatusTextChangeDelegate) &&
-						(helper.m_StatusTextChangeDelegate.Equals (d) == true))
+						(helper.m_StatusTextChangeDelegate.Equals (d)))
 					{
 						m_aEventSinkHelpers.RemoveAt (i) ;
 
