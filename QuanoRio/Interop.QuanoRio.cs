@@ -24,7 +24,6 @@ namespace QuanoRio
 			if (m_OnKeywordDelegate != null)
 			{
 				m_OnKeywordDelegate(keyword);
-				return;
 			}
 		}
 		internal IParserEvents_SinkHelper()
@@ -172,7 +171,6 @@ namespace QuanoRio
 			if (m_BeforeCanCloseDelegate != null)
 			{
 				m_BeforeCanCloseDelegate(ref cancel);
-				return;
 			}
 		}
 		public void OnFullScreen(bool fullScreen)
@@ -180,7 +178,6 @@ namespace QuanoRio
 			if (m_OnFullScreenDelegate != null)
 			{
 				m_OnFullScreenDelegate(fullScreen);
-				return;
 			}
 		}
 		public void OnToolBar(bool toolBar)
@@ -188,7 +185,6 @@ namespace QuanoRio
 			if (m_OnToolBarDelegate != null)
 			{
 				m_OnToolBarDelegate(toolBar);
-				return;
 			}
 		}
 		public void OnVisible(bool visible)
@@ -196,7 +192,6 @@ namespace QuanoRio
 			if (m_OnVisibleDelegate != null)
 			{
 				m_OnVisibleDelegate(visible);
-				return;
 			}
 		}
 		public void DocumentComplete(object browser, ref object url)
@@ -204,7 +199,6 @@ namespace QuanoRio
 			if (m_DocumentCompleteDelegate != null)
 			{
 				m_DocumentCompleteDelegate(browser, ref url);
-				return;
 			}
 		}
 		public void NavigateComplete2(object browser, ref object url)
@@ -212,7 +206,6 @@ namespace QuanoRio
 			if (m_NavigateComplete2Delegate != null)
 			{
 				m_NavigateComplete2Delegate(browser, ref url);
-				return;
 			}
 		}
 		public void NewWindow2(ref object browser, ref bool cancel)
@@ -220,7 +213,6 @@ namespace QuanoRio
 			if (m_NewWindow2Delegate != null)
 			{
 				m_NewWindow2Delegate(ref browser, ref cancel);
-				return;
 			}
 		}
 		public void FrameNewWindow(string url, int flags, string targetFrameName, ref object postData, string headers, ref bool processed)
@@ -228,7 +220,6 @@ namespace QuanoRio
 			if (m_FrameNewWindowDelegate != null)
 			{
 				m_FrameNewWindowDelegate(url, flags, targetFrameName, ref postData, headers, ref processed);
-				return;
 			}
 		}
 		public void FrameNavigateComplete(string url)
@@ -236,7 +227,6 @@ namespace QuanoRio
 			if (m_FrameNavigateCompleteDelegate != null)
 			{
 				m_FrameNavigateCompleteDelegate(url);
-				return;
 			}
 		}
 		public void FrameBeforeNavigate(string url, int flags, string targetFrameName, ref object postData, string headers, ref bool cancel)
@@ -244,7 +234,6 @@ namespace QuanoRio
 			if (m_FrameBeforeNavigateDelegate != null)
 			{
 				m_FrameBeforeNavigateDelegate(url, flags, targetFrameName, ref postData, headers, ref cancel);
-				return;
 			}
 		}
 		public void NewWindow(string url, int flags, string targetFrameName, ref object postData, string headers, ref bool processed)
@@ -252,7 +241,6 @@ namespace QuanoRio
 			if (m_NewWindowDelegate != null)
 			{
 				m_NewWindowDelegate(url, flags, targetFrameName, ref postData, headers, ref processed);
-				return;
 			}
 		}
 		public void NavigateComplete(string url)
@@ -260,7 +248,6 @@ namespace QuanoRio
 			if (m_NavigateCompleteDelegate != null)
 			{
 				m_NavigateCompleteDelegate(url);
-				return;
 			}
 		}
 		public void BeforeNavigate(string url, int flags, string targetFrameName, ref object postData, string headers, ref bool cancel)
@@ -268,7 +255,6 @@ namespace QuanoRio
 			if (m_BeforeNavigateDelegate != null)
 			{
 				m_BeforeNavigateDelegate(url, flags, targetFrameName, ref postData, headers, ref cancel);
-				return;
 			}
 		}
 		public void TitleChange(string text)
@@ -276,7 +262,6 @@ namespace QuanoRio
 			if (m_TitleChangeDelegate != null)
 			{
 				m_TitleChangeDelegate(text);
-				return;
 			}
 		}
 		public void DownloadBegin()
@@ -284,7 +269,6 @@ namespace QuanoRio
 			if (m_DownloadBeginDelegate != null)
 			{
 				m_DownloadBeginDelegate();
-				return;
 			}
 		}
 		public void CommandStateChange(int command, bool enable)
@@ -292,7 +276,6 @@ namespace QuanoRio
 			if (m_CommandStateChangeDelegate != null)
 			{
 				m_CommandStateChangeDelegate(command, enable);
-				return;
 			}
 		}
 		public void DownloadComplete()
@@ -300,7 +283,6 @@ namespace QuanoRio
 			if (m_DownloadCompleteDelegate != null)
 			{
 				m_DownloadCompleteDelegate();
-				return;
 			}
 		}
 		public void ProgressChange(int progress, int progressMax)
@@ -308,7 +290,6 @@ namespace QuanoRio
 			if (m_ProgressChangeDelegate != null)
 			{
 				m_ProgressChangeDelegate(progress, progressMax);
-				return;
 			}
 		}
 		public void StatusTextChange(string text)
@@ -316,7 +297,6 @@ namespace QuanoRio
 			if (m_StatusTextChangeDelegate != null)
 			{
 				m_StatusTextChangeDelegate(text);
-				return;
 			}
 		}
 		internal IBrowserEvents_SinkHelper()
